@@ -22,9 +22,9 @@ public class Detector : MonoBehaviour
                     if (raycast.collider.gameObject.tag == "Interactable")
                     {
                         InteractableObject interactable = raycast.collider.gameObject.GetComponent<InteractableObject>();
-                        // Question mode also needs ChallengeManager.interactionObjects; Tri mode
+                        // Exploration mode also needs ChallengeManager.interactionObjects; Tri mode
                         // passes the object to the current game.
-                        if (GameManager.Instance.gameplay == GameManager.GameplayType.Question && ChallengeManager.interactionObjects)
+                        if (GameManager.Instance.gameplay == GameManager.GameplayType.Exploration && ChallengeManager.interactionObjects)
                         {
                             DetectionUI.Instance.set(interactable);
                         }
