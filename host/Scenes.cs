@@ -59,6 +59,7 @@ static class Scenes
         // HUD, with the managers that fill it.
         InterfaceManager interfaceManager = Add<InterfaceManager>(managers);
         GameObject hud = Node("HUD", canvas);
+        Add<InterfaceObject>(hud);
         Set(interfaceManager, "zoneT", Label(hud, "Zone"));
         interfaceManager.ScoreT = Label(hud, "Score");
         Image gauge = Picture(hud, "Jauge", Sprite("jauge"));

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Jeu de memory : retourner les cartes deux par deux pour retrouver les paires d'objets.
 /// </summary>
-public class MemoryControler : Panel, IChallenge
+public class MemoryControler : ChallengePanel
 {
     public static MemoryControler Instance;
 
@@ -23,7 +23,6 @@ public class MemoryControler : Panel, IChallenge
     private List<MemoryCard> turnedCards = new List<MemoryCard>();
     private int cardNumber;
 
-    private bool initiaticGame;
 
     void Awake()
     {
@@ -91,7 +90,7 @@ public class MemoryControler : Panel, IChallenge
         {
             turnedCards.Clear();
             if (faceUpCards.Count == cardNumber)
-                EndChallengePanel.Instance.OpenPanel(this, true, false);
+                Success();
         }
         else
             StartCoroutine(TurnBack());
@@ -108,27 +107,8 @@ public class MemoryControler : Panel, IChallenge
         turnedCards.Clear();
     }
 
-    public void Restart()
+    public override void Restart()
     {
         StartGame(initiaticGame);
-    }
-
-    public void Pass()
-    {
-        if (initiaticGame)
-        {
-            ValidationPopUp.Instance.Open();
-            GameManager.Instance.lastUnlockedZone.ZoneValidation();
-        }
-    }
-
-    public void Quit(bool victory)
-    {
-        if (victory && initiaticGame)
-        {
-            ValidationPopUp.Instance.Open();
-            GameManager.Instance.lastUnlockedZone.ZoneValidation();
-        }
-        gameObject.SetActive(false);
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Jeu des paires : ranger deux par deux les objets qui vont ensemble.
 /// </summary>
-public class PairsGameController : Panel, IChallenge
+public class PairsGameController : ChallengePanel
 {
     public static PairsGameController Instance;
 
@@ -31,8 +31,6 @@ public class PairsGameController : Panel, IChallenge
     private List<int> selectedFamillies = new List<int>();
     private int dealtPairs;
 
-    private bool initiaticGame;
-    private int errorsNumber;
 
     void Awake()
     {
@@ -174,40 +172,8 @@ public class PairsGameController : Panel, IChallenge
         Success();
     }
 
-    void Success()
-    {
-        errorsNumber = 0;
-        EndChallengePanel.Instance.OpenPanel(this, true, false);
-    }
-
-    void Fail()
-    {
-        errorsNumber++;
-        EndChallengePanel.Instance.OpenPanel(this, false, errorsNumber >= 3);
-    }
-
-    public void Restart()
+    public override void Restart()
     {
         StartGame(initiaticGame);
-    }
-
-    public void Pass()
-    {
-        errorsNumber = 0;
-        if (initiaticGame)
-        {
-            ValidationPopUp.Instance.Open();
-            GameManager.Instance.lastUnlockedZone.ZoneValidation();
-        }
-    }
-
-    public void Quit(bool victory)
-    {
-        if (victory && initiaticGame)
-        {
-            ValidationPopUp.Instance.Open();
-            GameManager.Instance.lastUnlockedZone.ZoneValidation();
-        }
-        gameObject.SetActive(false);
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Jeu de tri : ranger les objets de la base dans les bacs (par lettre, par taille ou par famille).
 /// </summary>
-public class SCController : Panel, IChallenge
+public class SCController : ChallengePanel
 {
     public static SCController instance;
 
@@ -29,20 +29,14 @@ public class SCController : Panel, IChallenge
     [SerializeField] private Image draggedIcon;
     [SerializeField] private AudioSource audioSource;
 
-    /// <summary>
-    /// The selection slot being dragged, and the bin under the pointer (set by SGinventory).
-    /// </summary>
+    // The selection slot being dragged, and the bin under the pointer (set by SGinventory).
     public SGSelectionSlot Selected;
     public SGinventory SelectedInventory;
 
-    /// <summary>
-    /// Char codes, family indices or size indices, one per bin in use.
-    /// </summary>
+    // Char codes, family indices or size indices, one per bin in use.
     private List<int> criteria = new List<int>();
     private List<object> sortedObjects = new List<object>();
 
-    private bool initiaticGame;
-    private int errorsNumber;
 
     void Awake()
     {
@@ -167,15 +161,7 @@ public class SCController : Panel, IChallenge
 
     int Criterion(InteractableObject obj)
     {
-        switch (currentGame)
-        {
-            case GameType.Letter:
-                return char.ToUpper(obj.Name[0]);
-            case GameType.Size:
-                return obj.TailleID;
-            default:
-                return obj.FamilleID;
-        }
+        return currentGame == GameType.Letter ? char.ToUpper(obj.Name[0]) : currentGame == GameType.Size ? obj.TailleID : obj.FamilleID;
     }
 
     public void SelectObject(SGSelectionSlot slot)
@@ -222,40 +208,8 @@ public class SCController : Panel, IChallenge
         Success();
     }
 
-    void Success()
-    {
-        errorsNumber = 0;
-        EndChallengePanel.Instance.OpenPanel(this, true, false);
-    }
-
-    void Fail()
-    {
-        errorsNumber++;
-        EndChallengePanel.Instance.OpenPanel(this, false, errorsNumber >= 3);
-    }
-
-    public void Restart()
+    public override void Restart()
     {
         Initialize(currentGame, initiaticGame);
-    }
-
-    public void Pass()
-    {
-        errorsNumber = 0;
-        if (initiaticGame)
-        {
-            ValidationPopUp.Instance.Open();
-            GameManager.Instance.lastUnlockedZone.ZoneValidation();
-        }
-    }
-
-    public void Quit(bool victory)
-    {
-        if (victory && initiaticGame)
-        {
-            ValidationPopUp.Instance.Open();
-            GameManager.Instance.lastUnlockedZone.ZoneValidation();
-        }
-        gameObject.SetActive(false);
     }
 }

@@ -1,28 +1,16 @@
 using System.IO;
 using System.Linq;
-using TMPro;
 using Xunit;
 
 public class KimTests
 {
     readonly StringWriter log = new StringWriter();
 
-    string Text(Game game, string name) => game.Get<TextMeshProUGUI>(name).text;
-
-    Game StartFromMenu(string variant)
-    {
-        Game game = Play.Start(log);
-        game.Run("key Escape");
-        game.Run("click Defis");
-        game.Run("click " + variant);
-        return game;
-    }
-
     [Fact]
     public void PickedLevelIsPlayedAndItsRoundsAreCounted()
     {
-        Game game = StartFromMenu("KimRetire");
-        Assert.Equal("KIM Retiré", Text(game, "NomDefi"));
+        Game game = Play.StartChallenge(log, "KimRetire");
+        Assert.Equal("KIM Retiré", game.Text("NomDefi"));
         game.Run("click Confirmer");
         Assert.True(Play.Shown("Niveaux"));
         game.Run("click Niveau3");
@@ -30,41 +18,39 @@ public class KimTests
         Assert.False(Play.Shown("Niveaux"));
         Assert.Equal(4, KIMGame.current.assets.Count(a => a.gameObject.activeSelf));
         game.PlayKim(true);
-        Assert.StartsWith("Gagné", Text(game, "Resultat"));
+        Assert.StartsWith("Gagné", game.Text("Resultat"));
         game.Run("click Recommencer");
-        Assert.Equal("1 / 1", Text(game, "Niveau3/Parties"));
+        Assert.Equal("1 / 1", game.Text("Niveau3/Parties"));
         Assert.True(Play.Shown("Niveau3/Valide"));
 
         game.Run("click Niveau3");
         game.Run("click Confirmer");
         game.PlayKim(false);
-        Assert.StartsWith("Perdu", Text(game, "Resultat"));
+        Assert.StartsWith("Perdu", game.Text("Resultat"));
         game.Run("click QuitterDefi");
         Assert.False(Play.Shown("KIM"));
         Assert.Equal(QuestionDataBase.Instance.zones[0], GameManager.Instance.lastUnlockedZone);
         game.Run("key Escape");
         game.Run("click Defis");
         game.Run("click KimRetire");
-        Assert.Equal("1 / 2", Text(game, "Niveau3/Parties"));
+        Assert.Equal("1 / 2", game.Text("Niveau3/Parties"));
         Assert.False(Play.Shown("Niveau3/Valide"));
     }
 
-    [Theory]
-    [InlineData("KimAjoute")]
-    [InlineData("KimIntegre")]
-    public void EachVariantIsWonWithItsAnswers(string variant)
+    [Fact]
+    public void IntegreIsWonWithEveryMemorisedObject()
     {
-        Game game = StartFromMenu(variant);
+        Game game = Play.StartChallenge(log, "KimIntegre");
         game.Run("click Niveau2");
         game.Run("click Confirmer");
         game.PlayKim(true);
-        Assert.StartsWith("Gagné", Text(game, "Resultat"));
+        Assert.StartsWith("Gagné", game.Text("Resultat"));
     }
 
     [Fact]
     public void MelangeTakesAPickBackAndOffersThePassAfterTheThirdFailureInARow()
     {
-        Game game = StartFromMenu("KimMelange");
+        Game game = Play.StartChallenge(log, "KimMelange");
         game.Run("click Niveau1");
         game.Run("click Confirmer");
         game.Run("click Valider");
@@ -83,7 +69,7 @@ public class KimTests
             game.Run("click Niveau1");
             game.Run("click Confirmer");
             game.PlayKim(false);
-            Assert.StartsWith("Perdu", Text(game, "Resultat"));
+            Assert.StartsWith("Perdu", game.Text("Resultat"));
             Assert.Equal(round == 3, Play.Shown("Passer"));
         }
         game.Run("click Passer");

@@ -17,6 +17,21 @@ static class Play
         return game;
     }
 
+    /// <summary>Opens the in-game menu and starts a challenge from its challenges panel.</summary>
+    public static Game StartChallenge(StringWriter log, string button)
+    {
+        Game game = Start(log);
+        game.Run("key Escape");
+        game.Run("click Defis");
+        game.Run("click " + button);
+        return game;
+    }
+
+    public static string Text(this Game game, string name)
+    {
+        return game.Get<TMPro.TextMeshProUGUI>(name).text;
+    }
+
     public static T Get<T>(this Game game, string name)
     {
         return game.Find(name).GetComponent<T>();

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -8,29 +7,27 @@ public class WorldTests
 {
     readonly StringWriter log = new StringWriter();
 
-    string Text(Game game, string name) => game.Get<TextMeshProUGUI>(name).text;
-
     [Fact]
     public void ObjectQuizScoresRevealsTheNameAndEarnsTheKey()
     {
         Game game = Play.Start(log);
         game.Run("hold UpArrow 1");
-        Assert.Equal("Salon 0 / 24", Text(game, "Score"));
+        Assert.Equal("Salon 0 / 24", game.Text("Score"));
         game.Run("clickat Télévision");
         game.Run("click Son");
         Assert.Contains("[audio] son_télévision", log.ToString());
         game.Run("click Reponse" + (Play.Field<int>(DetectionUI.Instance, "solution") + 1) % 3);
         Assert.True(Play.Shown("MauvaiseReponse"));
-        Assert.Equal("Télévision", Text(game, "DetectionUI/Nom"));
+        Assert.Equal("Télévision", game.Text("DetectionUI/Nom"));
         Assert.False(Play.Shown("CleSalon"));
         game.AnswerQuiz(true);
-        Assert.Equal("Salon 7 / 24", Text(game, "Score"));
+        Assert.Equal("Salon 7 / 24", game.Text("Score"));
         Assert.True(Play.Shown("CleSalon"));
 
         game.Run("clickat Télévision");
         Assert.True(Play.Shown("Etoile7") && !Play.Shown("Etoile8"));
         game.AnswerQuiz(false);
-        Assert.Equal("Salon 0 / 24", Text(game, "Score"));
+        Assert.Equal("Salon 0 / 24", game.Text("Score"));
     }
 
     [Fact]
@@ -42,10 +39,10 @@ public class WorldTests
         Assert.True(Play.Shown("KIM") && !Play.Shown("Niveaux"));
         Assert.Equal(2, KIMGame.current.assets.Count(a => a.gameObject.activeSelf));
         game.PlayKim(true);
-        Assert.StartsWith("Gagné", Text(game, "Resultat"));
+        Assert.StartsWith("Gagné", game.Text("Resultat"));
         Assert.DoesNotContain("[anim] Cle: Play", log.ToString());
         game.Run("click QuitterDefi");
-        Assert.Equal("Vous avez terminé la zone Salon\nVous avez débloqué la zone Cuisine", Text(game, "TexteDeblocage"));
+        Assert.Equal("Vous avez terminé la zone Salon\nVous avez débloqué la zone Cuisine", game.Text("TexteDeblocage"));
         Assert.False(QuestionDataBase.Instance.zones[0].Door.locked);
         Assert.False(Play.Shown("CleSalon"));
         Assert.True(Play.Shown("DefiKimAjoute") && !Play.Shown("DefiTriFamille"));
@@ -53,8 +50,8 @@ public class WorldTests
 
         game.Run("click FermerPopUp");
         game.Run("hold UpArrow 0.4");
-        Assert.Equal("Porte de la cuisine", Text(game, "NomInteraction"));
-        Assert.Equal("Ouvrir", Text(game, "Action/Texte"));
+        Assert.Equal("Porte de la cuisine", game.Text("NomInteraction"));
+        Assert.Equal("Ouvrir", game.Text("Action/Texte"));
         game.Run("click Action");
         Assert.Contains("[anim] PorteSalon: OuverturePorte", log.ToString());
     }
@@ -64,7 +61,7 @@ public class WorldTests
     {
         Game game = Play.Start(log);
         game.Run("hold UpArrow 1.8");
-        Assert.Equal("", Text(game, "NomInteraction"));
+        Assert.Equal("", game.Text("NomInteraction"));
     }
 
     [Theory]
@@ -75,7 +72,7 @@ public class WorldTests
         Game game = Play.Start(log);
         game.Run("key P");
         game.Run("clickat Assiette");
-        Assert.Equal("Assiette", Text(game, "NomInventaire"));
+        Assert.Equal("Assiette", game.Text("NomInventaire"));
         game.Run("clickat Table");
         Assert.True(Play.Shown("Assiette") && !Play.Shown("Inventaire"));
         foreach (string step in new[] { "Assiette", "Placard", "Fourchette", forkContainer, "Yaourt", "Réfrigérateur", "Pâtes", "Placard" })

@@ -53,10 +53,13 @@ namespace UnityEngine.UI
         public string text = "";
     }
 
-    public class Button : MonoBehaviour
+    /// <summary>Takes the press itself, so that a press on it does not reach its parents.</summary>
+    public class Button : MonoBehaviour, IPointerDownHandler
     {
         public bool interactable = true;
         public UnityEvent onClick = new UnityEvent();
+
+        public void OnPointerDown(PointerEventData eventData) { }
     }
 
     public class GridLayoutGroup : MonoBehaviour
