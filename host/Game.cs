@@ -103,7 +103,7 @@ public class Game
                     EngineLoop.Objects.Where(o => o.transform.parent == null && o.activeSelf).ToList().ForEach(o => Show(o, 0));
                 else if ((target = Find(arg)) != null)
                     Show(target, 0);
-                return;
+                break;
             case "quit":
                 Quit = true;
                 return;

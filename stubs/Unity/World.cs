@@ -155,35 +155,30 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
+        /// <summary>Slab test: where the ray enters the box, and the face it enters through.</summary>
         static bool Enter(Ray ray, Collider c, out float enter, out Vector3 normal)
         {
             float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-            Vector3 mn = c.Min, mx = c.Max;
-            float[] lo = { mn.x, mn.y, mn.z }, hi = { mx.x, mx.y, mx.z };
+            Vector3 min = c.Min, max = c.Max;
+            float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
             float near = float.NegativeInfinity, far = float.PositiveInfinity;
-            int axis = 0;
+            var n = new float[3];
             for (int i = 0; i < 3; i++)
             {
-                if (Math.Abs(d[i]) < 1e-9)
-                {
-                    if (o[i] < lo[i] || o[i] > hi[i])
-                        break;
-                    continue;
-                }
                 float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
+                if (float.IsNaN(t1) || float.IsNaN(t2))
+                    continue;
                 if (Math.Min(t1, t2) > near)
                 {
                     near = Math.Min(t1, t2);
-                    axis = i;
+                    n = new float[3];
+                    n[i] = d[i] > 0 ? -1 : 1;
                 }
                 far = Math.Min(far, Math.Max(t1, t2));
             }
-            var n = new float[3];
-            n[axis] = d[axis] > 0 ? -1 : 1;
-            normal = new Vector3(n[0], n[1], n[2]);
             enter = near;
-            bool outside = Enumerable.Range(0, 3).All(i => Math.Abs(d[i]) >= 1e-9 || (o[i] >= lo[i] && o[i] <= hi[i]));
-            return outside && near > 0 && near <= far;
+            normal = new Vector3(n[0], n[1], n[2]);
+            return near > 0 && near <= far;
         }
     }
 }
