@@ -14,7 +14,7 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
 
-        public Transform parent { get { return parent_; } set { SetParent(value); } }
+        public Transform parent => parent_;
         public int childCount => children.Count;
 
         public Transform GetChild(int index)
@@ -65,7 +65,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     /// <summary>A plain perspective camera over a 1920 x 1080 screen.</summary>
@@ -149,7 +148,7 @@ namespace UnityEngine
                 if (Enter(ray, c, out float t, out Vector3 normal) && t < best)
                 {
                     best = t;
-                    hit = new RaycastHit { collider = c, point = ray.origin + ray.direction * t, normal = normal, distance = t };
+                    hit = new RaycastHit { collider = c, point = ray.origin + ray.direction * t, normal = normal };
                 }
             }
             return hit.collider != null;
