@@ -78,7 +78,7 @@ namespace UnityEngine
         }
 
         /// <summary>The fields a copy takes over: those of the scripts and of the engine's own components.</summary>
-        internal static IEnumerable<FieldInfo> Fields(Type t)
+        static IEnumerable<FieldInfo> Fields(Type t)
         {
             for (; t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(Behaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -124,7 +124,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeSelf_ = true;
         public string tag = "Untagged";
         public int layer;
 
@@ -138,9 +137,9 @@ namespace UnityEngine
         public Transform transform => (Transform)components[0];
         public GameObject gameObject => this;
 
-        public bool activeSelf { get { return activeSelf_; } internal set { activeSelf_ = value; } }
+        public bool activeSelf { get; internal set; } = true;
 
-        public bool activeInHierarchy => activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         internal Component Attach(Component c)
         {
@@ -187,10 +186,10 @@ namespace UnityEngine
         /// </summary>
         public void SetActive(bool value)
         {
-            if (value == activeSelf_)
+            if (value == activeSelf)
                 return;
             bool was = activeInHierarchy;
-            activeSelf_ = value;
+            activeSelf = value;
             if (EngineLoop.loading || was == activeInHierarchy)
                 return;
             List<Component> all = Subtree().SelectMany(g => g.components).ToList();
