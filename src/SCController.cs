@@ -197,6 +197,10 @@ public class SCController : ChallengePanel
 
     public void Validation()
     {
+        // Every object dealt this round must be in a bin before the round is judged.
+        if (selectionSlots.Any(slot => slot.gameObject.activeSelf && !sortedObjects.Contains(slot.Content)))
+            return;
+
         for (int i = 0; i < criteria.Count; i++)
         {
             if (!inventories[i].VerifyAnswers())

@@ -88,7 +88,7 @@ public class SortingGameTests
             if (round > 1)
                 game.Run("click Recommencer");
             game.Run("drag Objet1 " + BinOf(game, 1, false));
-            game.Run("click Valider");
+            SortAllAndValidate(game);
             Assert.StartsWith("Perdu", game.Text("Resultat"));
             Assert.Equal(round == 3, Play.Shown("Passer"));
         }
@@ -114,6 +114,8 @@ public class SortingGameTests
         game.Run("click " + wrong + "/Retirer1");
         Assert.Empty(Play.Field<System.Collections.Generic.List<object>>(game.Get<SGinventory>(wrong), "content"));
         Assert.True(Play.Shown("Objet1/Icone"));
+        game.Run("click Valider");
+        Assert.False(Play.Shown("FinDefi"));
         SortAllAndValidate(game);
         Assert.StartsWith("Gagné", game.Text("Resultat"));
     }
