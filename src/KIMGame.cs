@@ -504,9 +504,9 @@ public class KIMGame : Panel,IChallenge, ILevelSelectionControler
     /// <param name="n">Array Index de l'élement sélectionné</param>
     public void SelectObject(int n)
     {
-        // Retiré and Ajouté expect a single answer, so further clicks are ignored once one pick
-        // exists.
-        if ((Type == KIMType.Retire || Type == KIMType.Ajoute) && selectedAnswersIDs.Count > 0)
+        // Further clicks are ignored once there are as many picks as answers (one in Retiré and
+        // Ajouté).
+        if (selectedAnswersIDs.Count >= GoodAnswer.Count)
             return;
 
         // The pick fills the next free icon at the bottom. The chosen slot is hidden so the same

@@ -54,7 +54,8 @@ public class Player : MonoBehaviour
             
         }
 
-        moveDirection = transform.rotation * Vector3.forward * speed * input;
+        // The vertical speed is kept from frame to frame while in the air, so jumps and falls last.
+        moveDirection = transform.rotation * Vector3.forward * speed * input + (controller.isGrounded ? Vector3.zero : Vector3.up * moveDirection.y);
 
         if (Input.GetButton("Jump") && controller.isGrounded) //S'i on appuye sur espace et que on est au sol
         {

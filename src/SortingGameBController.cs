@@ -60,9 +60,9 @@ public class SortingGameBController : SceneGame
     {
         base.StartGame();
         GameManager.Instance.gameplay = GameManager.GameplayType.Tri;
-        // The counter is reset to the full object count, so objects already stored from an earlier
-        // run count again.
-        objectsToSort = objects.Length;
+        // Only the objects not already in a container count, since objects stored in an earlier
+        // run stay there.
+        objectsToSort = objects.Count(o => ((SortableInteractObject)o).stockage == null);
         GameActive = true;
         SetActiveObjects(true);
 
@@ -76,13 +76,17 @@ public class SortingGameBController : SceneGame
     }
 
     /// <summary>
-    /// Cancels without validation: objects go back to their rest poses, and a carried object is
-    /// shown again and dropped from the inventory.
+    /// Cancels without validation: objects go back to their rest poses out of their containers, a
+    /// carried object is shown again and dropped from the inventory, and the game ends.
     /// </summary>
     public void StopGame()
     {
         GameManager.Instance.gameplay = GameManager.GameplayType.Exploration;
         ResetAllObjectsPositions();
+        foreach (SortableInteractObject sObj in objects)
+            if (sObj.stockage != null)
+                sObj.stockage.RemoveObject(sObj);
+        GameManager.Instance.gameValidationButton.SetActive(false);
 
         if (GameManager.Instance.stockedObject)
         {
@@ -92,6 +96,7 @@ public class SortingGameBController : SceneGame
 
         GameActive = false;
         SetActiveObjects(false);
+        EndGame();
     }
 
     /// <summary>

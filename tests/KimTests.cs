@@ -45,6 +45,15 @@ public class KimTests
         game.Run("click Confirmer");
         game.PlayKim(true);
         Assert.StartsWith("Gagné", game.Text("Resultat"));
+
+        // Picks stop at the number of memorised objects.
+        game.Run("click Recommencer");
+        game.Run("click Niveau2");
+        game.Run("click Confirmer");
+        game.Run("click Valider");
+        for (int i = 0; i < 10; i++)
+            game.Run("click Choix" + i);
+        Assert.True(Play.Shown("Selection2") && !Play.Shown("Selection3"));
     }
 
     [Fact]

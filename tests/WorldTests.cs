@@ -82,6 +82,42 @@ public class WorldTests
         game.Run("clickat Placard");
         game.Run("click ValiderJeu");
         Assert.Contains("[log] " + result, log.ToString());
+
+        // Started again, the objects left in their containers count as put away.
+        game.Run("key P");
+        game.Run("clickat Fourchette");
+        game.Run("clickat Tiroir");
+        Assert.True(Play.Shown("ValiderJeu"));
+    }
+
+    [Fact]
+    public void CancelledKitchenGameTakesTheObjectsOutAndEnds()
+    {
+        Game game = Play.Start(log);
+        string[] steps = { "Fourchette", "Tiroir", "Assiette", "Placard", "Yaourt", "Réfrigérateur", "Pâtes", "Placard", "Éponge", "Placard" };
+        game.Run("key P");
+        foreach (string step in steps)
+            game.Run("clickat " + step);
+        game.Run("key Escape");
+        game.Run("click Defis");
+        game.Run("click Cuisine");
+        Assert.False(Play.Shown("ValiderJeu") || Play.Shown("Fourchette"));
+        Assert.Null(GameManager.Instance.currentGame);
+        game.Run("key P");
+        foreach (string step in steps)
+            game.Run("clickat " + step);
+        Assert.True(Play.Shown("ValiderJeu"));
+    }
+
+    [Fact]
+    public void JumpRisesAndLandsBack()
+    {
+        Game game = Play.Start(log);
+        game.Run("key Space");
+        game.Run("wait 0.3");
+        Assert.True(game.Find("Joueur").transform.position.y > 2);
+        game.Run("wait 1.5");
+        Assert.Equal(1, game.Find("Joueur").transform.position.y);
     }
 
     [Fact]
