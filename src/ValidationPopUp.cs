@@ -11,7 +11,7 @@ public class ValidationPopUp : MonoBehaviour
 		Instance = this;
 		// Instance is set before hiding, so callers can still reach the hidden popup through it
 		// and call Open.
-		gameObject.SetActive(value: false);
+		gameObject.SetActive(false);
 	}
 
 	private void OnDestroy()
@@ -26,8 +26,7 @@ public class ValidationPopUp : MonoBehaviour
 			unlockText.text = "Vous avez terminé la zone " + GameManager.Instance.lastUnlockedZone.Name;
 			if (GameManager.Instance.lastUnlockedZone.nextZone != null)
 			{
-				TextMeshProUGUI textMeshProUGUI = unlockText;
-				textMeshProUGUI.text = textMeshProUGUI.text + "\nVous avez débloqué la zone " + GameManager.Instance.lastUnlockedZone.nextZone.Name;
+				unlockText.text += "\nVous avez débloqué la zone " + GameManager.Instance.lastUnlockedZone.nextZone.Name;
 			}
 		}
 		else
@@ -35,11 +34,11 @@ public class ValidationPopUp : MonoBehaviour
 			// Clears any message left over from an earlier opening.
 			unlockText.text = "";
 		}
-		gameObject.SetActive(value: true);
+		gameObject.SetActive(true);
 	}
 
 	public void Close()
 	{
-		gameObject.SetActive(value: false);
+		gameObject.SetActive(false);
 	}
 }
