@@ -380,24 +380,24 @@ public class KIMGame : Panel,IChallenge, ILevelSelectionControler
 
             if (solutionNumbers == 1)
             {
-                int tempID2 = selectedObjects[0];
+                int memorisedID = selectedObjects[0];
                 selectedObjects.RemoveAt(0);
-                ShuffleAnswers(tempID2, 10);
+                ShuffleAnswers(memorisedID, 10);
             }
             else
             {
                 // The first solutionNumbers IDs are the memorised ones. Removing them leaves
                 // exactly the 10 - solutionNumbers distractors for the other slots.
-                List<int> tempIDs = new List<int>();
+                List<int> memorisedIDs = new List<int>();
                 for (int i = 0; i < solutionNumbers; i++)
                 {
-                    tempIDs.Add(selectedObjects[i]);
+                    memorisedIDs.Add(selectedObjects[i]);
                 }
                 for (int i = 0; i < solutionNumbers; i++)
                 {
                     selectedObjects.RemoveAt(0);
                 }
-                ShuffleAnswersMultiSolutions(tempIDs, 10);
+                ShuffleAnswersMultiSolutions(memorisedIDs, 10);
             }
             ActiveChoices(10);
         }

@@ -152,10 +152,10 @@ public class SortingGameBController : SceneGame
                 return -1;
             }
 
-            int tempID = GetObjectID();
+            int objectID = GetObjectID();
             // A carried object outside objects gives -1 here, and the array access throws.
-            GameManager.Instance.stockedObject.transform.position = objectsInitialPositions[tempID];
-            GameManager.Instance.stockedObject.transform.rotation = objectsInitialRotations[tempID];
+            GameManager.Instance.stockedObject.transform.position = objectsInitialPositions[objectID];
+            GameManager.Instance.stockedObject.transform.rotation = objectsInitialRotations[objectID];
 
             GameManager.Instance.stockedObject.gameObject.SetActive(true);
             GameManager.Instance.RemoveObjectInInventory();
